@@ -286,7 +286,7 @@ namespace AirHockeySP
             else if (_play.WaitingTable != null)
             {
                 if (_play.ConsumeCancel())
-                    _play.StopWaiting(refund: true);
+                    _play.StopWaiting(leave: true);
                 else
                     Scoreboard.DrawWaiting(_play.WaitingTable);
             }

@@ -144,10 +144,10 @@ namespace AirHockeySP
 
             if (ini.TryGetValue("ControllerDefaults", out s))
             {
-                Config.PlayKeyController = GetString(s, "Play", Config.PlayKeyController);
-                Config.CameraChangeKeyController = GetString(s, "CameraChange", Config.CameraChangeKeyController);
-                Config.CancelKeyController = GetString(s, "Cancel", Config.CancelKeyController);
-                Config.SettingsKeyController = GetString(s, "Settings", Config.SettingsKeyController);
+                Config.PlayKeyController = GetInt(s, "Play", Config.PlayKeyController);
+                Config.CameraChangeKeyController = GetInt(s, "CameraChange", Config.CameraChangeKeyController);
+                Config.CancelKeyController = GetInt(s, "Cancel", Config.CancelKeyController);
+                Config.SettingsKeyController = GetInt(s, "Settings", Config.SettingsKeyController);
             }
 
             if (ini.TryGetValue("Sensitivity", out s))
