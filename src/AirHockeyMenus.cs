@@ -286,8 +286,7 @@ namespace AirHockeySP
 
             _tableStateList = new NativeListItem<string>(
                 Localization2.Get(StringTable.GetString67()),
-                Localization2.Get(StringTable.GetString69()),
-                new string[] { Localization2.Get(StringTable.GetString71()) }
+                new string[] { Localization2.Get(StringTable.GetString69()), Localization2.Get(StringTable.GetString71()) }
             );
 
             NativeItem btnConfirm = new NativeItem(Localization2.Get(StringTable.GetString75()));
