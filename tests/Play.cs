@@ -66,14 +66,15 @@ namespace AirHockeySP.Tests
             ((List<AirHockeyTable>)typeof(AirHockeyMain).GetField("_tables", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main))[index];
 
         /// <summary>
-        /// At the first table, opens the start menu with E, steps the stake list (items: sensitivity,
-        /// difficulty, stake, score, time, start) and starts the match as red.
+        /// At the first table, opens the start menu with E, steps the stake list (items after the title
+        /// and name lines: sensitivity, difficulty, stake, score, time, start) and starts the match as red.
         /// </summary>
         public static AirHockeyTable StartMatch(AirHockeyMain main, int stakeSteps = 1)
         {
             GoTo(0);
             Key(Keys.E);
-            Press(Control.FrontendDown, 2);
+            int selected = Host.MenuLines.FindIndex(l => l.StartsWith("> ")) - 2;
+            Press(Control.FrontendDown, (8 - selected) % 6);
             Press(Control.FrontendRight, stakeSteps);
             Press(Control.FrontendDown, 3);
             Press(Control.FrontendAccept);
