@@ -26,10 +26,9 @@ namespace GTA
             Requested.Add(Name);
         }
 
-        public bool Request(int timeout)
+        public void Request(int timeout)
         {
             Request();
-            return IsLoaded;
         }
 
         public void MarkAsNoLongerNeeded()
@@ -169,8 +168,8 @@ namespace GTA
 
     public struct RaycastResult
     {
-        public bool DidHit { get; internal set; }
-        public Vector3 HitPosition { get; internal set; }
+        public bool DidHit { get; }
+        public Vector3 HitPosition { get; }
     }
 
     public static class World

@@ -81,25 +81,19 @@ namespace AirHockeySP.Tests
             Assert.Equal(money - Config.Tables[0].Price, Game.Player.Money);
         }
 
-        [Fact]
-        public void SensitivityListsMapIndexToValueAndBack()
+        [Theory]
+        [InlineData(2.34f, 22, 2.4f)]
+        [InlineData(3.0f, 29, 0.1f)]
+        public void SensitivityListsMapIndexToValueAndBack(float value, int index, float next)
         {
             Play.Start();
             Play.GoTo(0);
-            Config.MouseSensitivity = 2.34f;
+            Config.MouseSensitivity = value;
             Play.Key(Keys.E);
             Play.Press(Control.FrontendAccept);
-            Assert.EndsWith("< " + Option(22) + " >", Host.MenuLines[2]);
+            Assert.EndsWith("< " + Option(index) + " >", Host.MenuLines[2]);
             Play.Press(Control.FrontendRight);
-            Assert.Equal(2.4f, Config.MouseSensitivity);
-
-            Play.Press(Control.FrontendCancel, 2);
-            Config.MouseSensitivity = 3.0f;
-            Play.Key(Keys.E);
-            Play.Press(Control.FrontendAccept);
-            Assert.EndsWith("< " + Option(29) + " >", Host.MenuLines[2]);
-            Play.Press(Control.FrontendRight);
-            Assert.Equal(0.1f, Config.MouseSensitivity);
+            Assert.Equal(next, Config.MouseSensitivity);
         }
 
         private static string Option(int index) =>
