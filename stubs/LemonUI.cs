@@ -70,6 +70,13 @@ namespace LemonUI.Menus
 
         internal void ProcessControls()
         {
+            if (Game.IsControlPressed(GTA.Control.FrontendCancel))
+            {
+                Visible = false;
+                if (Parent != null)
+                    Parent.Visible = true;
+                return;
+            }
             if (_items.Count == 0)
                 return;
             if (Game.IsControlPressed(GTA.Control.FrontendUp))
@@ -86,15 +93,6 @@ namespace LemonUI.Menus
                 item.Step(1);
             if (Game.IsControlPressed(GTA.Control.FrontendAccept))
                 item.Activate(this);
-            else if (Game.IsControlPressed(GTA.Control.FrontendCancel))
-                Back();
-        }
-
-        private void Back()
-        {
-            Visible = false;
-            if (Parent != null)
-                Parent.Visible = true;
         }
 
         internal void Draw()
