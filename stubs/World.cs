@@ -38,10 +38,22 @@ namespace GTA
         public override int GetHashCode() => Hash;
     }
 
-    public abstract class Entity
+    /// <summary>A game object that exists until it is deleted.</summary>
+    public abstract class Deletable
+    {
+        private bool _deleted;
+
+        public bool Exists() => !_deleted;
+
+        public void Delete()
+        {
+            _deleted = true;
+        }
+    }
+
+    public abstract class Entity : Deletable
     {
         private static int _nextHandle = 1;
-        private bool _deleted;
 
         protected Entity(Model model)
         {
@@ -62,13 +74,6 @@ namespace GTA
         {
             get => Rotation.Z;
             set => Rotation = new Vector3(Rotation.X, Rotation.Y, value);
-        }
-
-        public bool Exists() => !_deleted;
-
-        public void Delete()
-        {
-            _deleted = true;
         }
     }
 
@@ -104,29 +109,18 @@ namespace GTA
     {
     }
 
-    public class Blip
+    public class Blip : Deletable
     {
-        private bool _deleted;
-
         public Vector3 Position { get; set; }
         public BlipSprite Sprite { get; set; }
         public BlipColor Color { get; set; }
         public float Scale { get; set; }
         public bool IsShortRange { get; set; }
         public string Name { get; set; }
-
-        public bool Exists() => !_deleted;
-
-        public void Delete()
-        {
-            _deleted = true;
-        }
     }
 
-    public class Camera
+    public class Camera : Deletable
     {
-        private bool _deleted;
-
         public Vector3 Position { get; set; }
         public Vector3 Rotation { get; set; }
         public float FieldOfView { get; set; }
@@ -143,13 +137,6 @@ namespace GTA
             double pitch = System.Math.Asin(d.Z) * 180.0 / System.Math.PI;
             double yaw = System.Math.Atan2(-d.X, d.Y) * 180.0 / System.Math.PI;
             Rotation = new Vector3((float)pitch, 0f, (float)yaw);
-        }
-
-        public bool Exists() => !_deleted;
-
-        public void Delete()
-        {
-            _deleted = true;
         }
     }
 
