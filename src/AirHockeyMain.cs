@@ -406,6 +406,7 @@ namespace AirHockeySP
                                (Config.WhoStarts == StringTable.GetString96()) ? StringTable.GetString96() :
                                (new System.Random().Next(2) == 0 ? StringTable.GetString98() : StringTable.GetString96());
 
+            AIController.Reset(table);
             _play.Start(table, firstTeam);
         }
 
