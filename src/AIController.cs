@@ -236,7 +236,7 @@ namespace AirHockeySP
             // out. This applies both to an incoming threat close to goal and to a slow puck it can
             // chase.
             string newState;
-            if (puckState.GoalScored)
+            if (puckState.GoalScored || (brain.State == StringTable.GetString119() && brain.StateTime <= 0.35f))
             {
                 newState = StringTable.GetString119();
             }
