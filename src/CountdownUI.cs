@@ -61,7 +61,7 @@ namespace AirHockeySP
             if (marker != _lastMarker)
             {
                 _lastMarker = marker;
-                _numberColor = (marker == 0) ? Color.FromArgb(0, 0, 250) : Color.FromArgb(0, 0, 250);
+                _numberColor = (marker == 0) ? Color.FromArgb(0, 0, 250) : Color.FromArgb(241, 247, 57);
                 _flashAlpha = 255;
 
                 Function.Call(Hash.REQUEST_SCRIPT_AUDIO_BANK, StringTable.GetString113(), true, -1);
