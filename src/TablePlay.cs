@@ -58,11 +58,10 @@ namespace AirHockeySP
 
         public void CycleCamera()
         {
-            if (Active == null || Cam == null)
+            if (Active == null || Cam == null || Config.CameraPresets.Count == 0)
                 return;
 
-            // The modulo wraps the index back to the first preset. An empty preset list would make
-            // this a division by zero.
+            // The modulo wraps the index back to the first preset.
             CurrentCameraPreset = (CurrentCameraPreset + 1) % Config.CameraPresets.Count;
             ApplyCameraPreset();
         }
