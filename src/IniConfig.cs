@@ -272,9 +272,7 @@ namespace AirHockeySP
             sb.AppendLine("BlipName=" + Config.BlipName);
             sb.AppendLine("BlipSprite=" + Config.BlipSprite.ToString());
             sb.AppendLine("BlipColor=" + Config.BlipColor.ToString());
-            // BlipScale is written with the current culture, so on comma-decimal locales it can
-            // fail to parse later and silently fall back.
-            sb.AppendLine("BlipScale=" + Config.BlipScale.ToString());
+            sb.AppendLine("BlipScale=" + Config.BlipScale.ToString(CultureInfo.InvariantCulture));
             sb.AppendLine("BlipShortRange=" + Config.BlipShortRange.ToString());
             sb.AppendLine();
 
