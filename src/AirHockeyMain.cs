@@ -227,7 +227,7 @@ namespace AirHockeySP
             {
                 string er;
                 if (CanInteract(_nearestTable, _nearestSpawn, out er))
-                    Interaction.ShowHelp(Localization2.Get(StringTable.GetString20()));
+                    Interaction.ShowHelp(Localizer.Get(StringTable.GetString20()));
                 else if (er != null)
                     Interaction.ShowHelp(er);
             }
@@ -364,14 +364,14 @@ namespace AirHockeySP
 
             if (!spawn.Open)
             {
-                error = Localization2.Get(StringTable.GetString27());
+                error = Localizer.Get(StringTable.GetString27());
                 return false;
             }
 
             // This blocks starting a match on a table whose state still reads as playing.
             if (table.GameState == StringTable.GetString95())
             {
-                error = Localization2.Get(StringTable.GetString31());
+                error = Localizer.Get(StringTable.GetString31());
                 return false;
             }
 
@@ -390,7 +390,7 @@ namespace AirHockeySP
             int total = spawn.Price + stake;
             if (Game.Player.Money < total)
             {
-                Notification.Show(string.Format(Localization2.Get(StringTable.GetString33()), total));
+                Notification.Show(string.Format(Localizer.Get(StringTable.GetString33()), total));
                 return;
             }
 

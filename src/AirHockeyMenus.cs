@@ -115,9 +115,9 @@ namespace AirHockeySP
         private void CreateStartMenu()
         {
             StartMenu = new NativeMenu(
-                Localization2.Get(StringTable.GetString26()),
-                Localization2.Get(StringTable.GetString26()),
-                Localization2.Get(StringTable.GetString57())
+                Localizer.Get(StringTable.GetString26()),
+                Localizer.Get(StringTable.GetString26()),
+                Localizer.Get(StringTable.GetString57())
             );
             SyncUiColors(StartMenu);
             Pool.Add(StartMenu);
@@ -175,7 +175,7 @@ namespace AirHockeySP
                 stakeOptions.Add(i);
             }
 
-            _stakeList = new NativeListItem<int>(Localization2.Get(StringTable.GetString59()), stakeOptions.ToArray());
+            _stakeList = new NativeListItem<int>(Localizer.Get(StringTable.GetString59()), stakeOptions.ToArray());
             int[] scoreOptions = new int[]
             {
                 3,
@@ -184,7 +184,7 @@ namespace AirHockeySP
                 9,
                 11
             };
-            _scoreList = new NativeListItem<int>(Localization2.Get(StringTable.GetString63()), scoreOptions);
+            _scoreList = new NativeListItem<int>(Localizer.Get(StringTable.GetString63()), scoreOptions);
             // Index 1 selects 5 points by default.
             _scoreList.SelectedIndex = 1;
             string[] timeOptions = new string[]
@@ -200,7 +200,7 @@ namespace AirHockeySP
                 StringTable.GetString139(),
                 StringTable.GetString140()
             };
-            _timeList = new NativeListItem<string>(Localization2.Get(StringTable.GetString65()), timeOptions);
+            _timeList = new NativeListItem<string>(Localizer.Get(StringTable.GetString65()), timeOptions);
             // Maps the configured seconds onto the 1 to 10 minute list. For example, 300 seconds
             // gives index 4. Values out of range are clamped.
             int configTimeIndex = Math.Max(0, Math.Min(9, Config.DefaultTimeLimitSeconds / 60 - 1));
@@ -219,7 +219,7 @@ namespace AirHockeySP
             );
             _aiDifficultyList.SelectedIndex = (int)Config.AIDifficulty;
 
-            _btnStart = new NativeItem(Localization2.Get(StringTable.GetString73()));
+            _btnStart = new NativeItem(Localizer.Get(StringTable.GetString73()));
 
             StartMenu.Add(_aiDifficultyList);
             StartMenu.Add(_stakeList);
@@ -257,17 +257,17 @@ namespace AirHockeySP
             _controllerSensitivityList.SelectedIndex = controllerIndex;
 
             StartMenu.Name = _stakesEnabled
-                ? Localization2.Get(StringTable.GetString55())
-                : Localization2.Get(StringTable.GetString57());
+                ? Localizer.Get(StringTable.GetString55())
+                : Localizer.Get(StringTable.GetString57());
             StartMenu.Visible = true;
         }
 
         private void CreateSettingsMenu()
         {
             SettingsMenu = new NativeMenu(
-                Localization2.Get(StringTable.GetString51()),
-                Localization2.Get(StringTable.GetString51()),
-                Localization2.Get(StringTable.GetString51())
+                Localizer.Get(StringTable.GetString51()),
+                Localizer.Get(StringTable.GetString51()),
+                Localizer.Get(StringTable.GetString51())
             );
             SyncUiColors(SettingsMenu);
             Pool.Add(SettingsMenu);
@@ -279,17 +279,17 @@ namespace AirHockeySP
             }
 
             _priceList = new NativeListItem<int>(
-                Localization2.Get(StringTable.GetString61()),
+                Localizer.Get(StringTable.GetString61()),
                 priceOptions.ToArray()
             );
             _priceList.SelectedIndex = 1;
 
             _tableStateList = new NativeListItem<string>(
-                Localization2.Get(StringTable.GetString67()),
-                new string[] { Localization2.Get(StringTable.GetString69()), Localization2.Get(StringTable.GetString71()) }
+                Localizer.Get(StringTable.GetString67()),
+                new string[] { Localizer.Get(StringTable.GetString69()), Localizer.Get(StringTable.GetString71()) }
             );
 
-            NativeItem btnConfirm = new NativeItem(Localization2.Get(StringTable.GetString75()));
+            NativeItem btnConfirm = new NativeItem(Localizer.Get(StringTable.GetString75()));
 
             SettingsMenu.Add(_priceList);
             SettingsMenu.Add(_tableStateList);
@@ -319,8 +319,8 @@ namespace AirHockeySP
         private void CreateEndMenu()
         {
             EndMenu = new NativeMenu(
-                Localization2.Get(StringTable.GetString83()),
-                Localization2.Get(StringTable.GetString83()),
+                Localizer.Get(StringTable.GetString83()),
+                Localizer.Get(StringTable.GetString83()),
                 StringTable.GetString145()
             );
             SyncUiColors(EndMenu);
@@ -335,12 +335,12 @@ namespace AirHockeySP
             // A tie uses its own text. Otherwise red having more points picks the first result.
             string result = redScore == blueScore
                 ? StringTable.GetString146()
-                : (redScore > blueScore ? Localization2.Get(StringTable.GetString79()) : Localization2.Get(StringTable.GetString81()));
+                : (redScore > blueScore ? Localizer.Get(StringTable.GetString79()) : Localizer.Get(StringTable.GetString81()));
             int mins = durationSeconds / 60;
             int secs = durationSeconds % 60;
 
-            EndMenu.Name = string.Format(StringTable.GetString147(), result, Localization2.Get(StringTable.GetString85()), mins, secs);
-            _btnConfirm.Title = string.Format(StringTable.GetString148(), Localization2.Get(StringTable.GetString86()), redScore, Localization2.Get(StringTable.GetString88()), blueScore) +
+            EndMenu.Name = string.Format(StringTable.GetString147(), result, Localizer.Get(StringTable.GetString85()), mins, secs);
+            _btnConfirm.Title = string.Format(StringTable.GetString148(), Localizer.Get(StringTable.GetString86()), redScore, Localizer.Get(StringTable.GetString88()), blueScore) +
                 (stakeWon > 0 ? string.Format(StringTable.GetString149(), stakeWon) : StringTable.GetString145());
 
             EndMenu.Visible = true;
@@ -413,7 +413,7 @@ namespace AirHockeySP
             }
             _editingSpawn.Price = _priceList.SelectedItem;
             _editingSpawn.Open = _tableStateList.SelectedIndex == 0;
-            GTA.UI.Notification.Show(Localization2.Get(StringTable.GetString47()), false);
+            GTA.UI.Notification.Show(Localizer.Get(StringTable.GetString47()), false);
             SettingsMenu.Visible = false;
         }
     }

@@ -231,7 +231,7 @@ namespace AirHockeySP
 
     // Localization
     #region Localization
-    public static class Localization2
+    public static class Localizer
     {
         public static string Get(string key)
         {

@@ -147,7 +147,7 @@ namespace AirHockeySP
         public static void DrawWaiting(AirHockeyTable table)
         {
             Vector3 tablePos = table.GetCoords();
-            DrawText(new Vector3(tablePos.X, tablePos.Y, tablePos.Z + 1.15f), Localization2.Get(StringTable.GetString49()));
+            DrawText(new Vector3(tablePos.X, tablePos.Y, tablePos.Z + 1.15f), Localizer.Get(StringTable.GetString49()));
         }
 
         private static void EnsureTextureRequested()

@@ -47,7 +47,7 @@ namespace AirHockeySP.Tests
             Assert.Null(Play.StartMatch(main));
 
             Assert.Equal(104, Game.Player.Money);
-            Assert.Equal(string.Format(Localization2.Get(StringTable.GetString33()), 105), Host.Notifications.Last());
+            Assert.Equal(string.Format(Localizer.Get(StringTable.GetString33()), 105), Host.Notifications.Last());
             Assert.Null(World.RenderingCamera);
         }
 
@@ -70,11 +70,11 @@ namespace AirHockeySP.Tests
             Assert.Equal(5000 - 5 - 100 + 200, Game.Player.Money);
             Assert.Equal(new[]
             {
-                Localization2.Get(StringTable.GetString83()),
-                string.Format(StringTable.GetString147(), Localization2.Get(StringTable.GetString79()),
-                    Localization2.Get(StringTable.GetString85()), seconds / 60, seconds % 60),
-                "> " + string.Format(StringTable.GetString148(), Localization2.Get(StringTable.GetString86()), 5,
-                    Localization2.Get(StringTable.GetString88()), 0) + string.Format(StringTable.GetString149(), 200)
+                Localizer.Get(StringTable.GetString83()),
+                string.Format(StringTable.GetString147(), Localizer.Get(StringTable.GetString79()),
+                    Localizer.Get(StringTable.GetString85()), seconds / 60, seconds % 60),
+                "> " + string.Format(StringTable.GetString148(), Localizer.Get(StringTable.GetString86()), 5,
+                    Localizer.Get(StringTable.GetString88()), 0) + string.Format(StringTable.GetString149(), 200)
             }, Host.MenuLines.Take(3));
             Assert.False(Game.Player.Character.IsPositionFrozen);
             Assert.Equal(0, table.RedScore);
@@ -153,7 +153,7 @@ namespace AirHockeySP.Tests
 
             Assert.Null(Play.Match(main).Active);
             Assert.Equal(StringTable.GetString92(), table.GameState);
-            Assert.Equal(Localization2.Get(StringTable.GetString83()), Host.MenuLines.FirstOrDefault());
+            Assert.Equal(Localizer.Get(StringTable.GetString83()), Host.MenuLines.FirstOrDefault());
             Assert.Equal(4895, Game.Player.Money);
         }
     }

@@ -35,7 +35,7 @@ namespace AirHockeySP.Tests
             Assert.Equal(new[] { "MouseSensitivity=1.20", "ControllerSensitivity=1.10" }, changed);
             Assert.Equal(StringTable.GetString150(), Host.Notifications.Last());
             Host.Frame();
-            Assert.Equal(Localization2.Get(StringTable.GetString26()), Host.MenuLines[0]);
+            Assert.Equal(Localizer.Get(StringTable.GetString26()), Host.MenuLines[0]);
 
             Play.Press(Control.FrontendAccept);
             Play.Press(Control.FrontendDown);
@@ -52,7 +52,7 @@ namespace AirHockeySP.Tests
             AirHockeyMain main = Play.Start();
             Play.GoTo(0);
             Play.Key(Keys.E);
-            Assert.Equal(Localization2.Get(StringTable.GetString55()), Host.MenuLines[1]);
+            Assert.Equal(Localizer.Get(StringTable.GetString55()), Host.MenuLines[1]);
             Play.Press(Control.FrontendDown, 3);
             Play.Press(Control.FrontendRight, 2);
             Play.Press(Control.FrontendDown);
@@ -72,7 +72,7 @@ namespace AirHockeySP.Tests
             int money = Game.Player.Money;
             Play.GoTo(0);
             Play.Key(Keys.E);
-            Assert.Equal(Localization2.Get(StringTable.GetString57()), Host.MenuLines[1]);
+            Assert.Equal(Localizer.Get(StringTable.GetString57()), Host.MenuLines[1]);
             Assert.EndsWith("(disabled)", Host.MenuLines[5]);
             Play.Press(Control.FrontendAccept);
 

@@ -36,7 +36,7 @@ namespace AirHockeySP.Tests
             Assert.Null(Host.HelpText);
 
             Play.GoTo(0);
-            Assert.Equal(Localization2.Get(StringTable.GetString20()), Host.HelpText);
+            Assert.Equal(Localizer.Get(StringTable.GetString20()), Host.HelpText);
 
             Game.Player.Character.Position = Config.Tables[0].Position + new GTA.Math.Vector3(0f, 4.1f, 0f);
             Host.Frame();
@@ -44,7 +44,7 @@ namespace AirHockeySP.Tests
 
             Config.Tables[0].Open = false;
             Play.GoTo(0);
-            Assert.Equal(Localization2.Get(StringTable.GetString27()), Host.HelpText);
+            Assert.Equal(Localizer.Get(StringTable.GetString27()), Host.HelpText);
         }
 
         [Fact]
@@ -54,7 +54,7 @@ namespace AirHockeySP.Tests
             Play.GoTo(0);
 
             Play.Key(Keys.E);
-            Assert.Equal(Localization2.Get(StringTable.GetString26()), Host.MenuLines.FirstOrDefault());
+            Assert.Equal(Localizer.Get(StringTable.GetString26()), Host.MenuLines.FirstOrDefault());
             Assert.Null(Host.HelpText);
 
             Play.Press(Control.FrontendCancel);
@@ -62,7 +62,7 @@ namespace AirHockeySP.Tests
 
             Play.Press(Control.Context);
             Host.Frame();
-            Assert.Equal(Localization2.Get(StringTable.GetString26()), Host.MenuLines.FirstOrDefault());
+            Assert.Equal(Localizer.Get(StringTable.GetString26()), Host.MenuLines.FirstOrDefault());
         }
 
         [Fact]
@@ -89,7 +89,7 @@ namespace AirHockeySP.Tests
             Play.GoTo(2);
 
             Play.Key(Keys.F7);
-            Assert.Equal(Localization2.Get(StringTable.GetString51()), Host.MenuLines[0]);
+            Assert.Equal(Localizer.Get(StringTable.GetString51()), Host.MenuLines[0]);
             Play.Press(Control.FrontendRight);
             Play.Press(Control.FrontendDown);
             Play.Press(Control.FrontendRight);
@@ -98,13 +98,13 @@ namespace AirHockeySP.Tests
 
             Assert.False(spawn.Open);
             Assert.Equal(10, spawn.Price);
-            Assert.Contains(Localization2.Get(StringTable.GetString47()), Host.Notifications);
+            Assert.Contains(Localizer.Get(StringTable.GetString47()), Host.Notifications);
             Host.Frame();
-            Assert.Equal(Localization2.Get(StringTable.GetString27()), Host.HelpText);
+            Assert.Equal(Localizer.Get(StringTable.GetString27()), Host.HelpText);
 
             Play.Press(Control.FrontendPause);
             Host.Frame();
-            Assert.Contains(Host.MenuLines, l => l.EndsWith("< " + Localization2.Get(StringTable.GetString71()) + " >"));
+            Assert.Contains(Host.MenuLines, l => l.EndsWith("< " + Localizer.Get(StringTable.GetString71()) + " >"));
         }
     }
 }
