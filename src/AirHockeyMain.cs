@@ -46,13 +46,13 @@ namespace AirHockeySP
             Interval = 0;
         }
 
-        // ── Input : phase 2 (keydown) ────────────────────────────────────────
+        // ── Input (keydown) ──────────────────────────────────────────────────
 
         private void OnKeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Config.CancelKey)           { CancelInteraction(); return; }
             if (e.KeyCode == Config.CameraChangeKey)     { ChangeCamera(); return; }
-            if (e.KeyCode == Config.SettingsKey)         { OpenSettingsFromKeyboard(); return; }
+            if (e.KeyCode == Config.SettingsKey)         { OpenSettings(); return; }
             if (e.KeyCode == Config.PlayKey)             { HandleInput(); return; }
         }
 
@@ -69,7 +69,7 @@ namespace AirHockeySP
                 Notification.Show(er);
         }
 
-        void OpenSettingsFromKeyboard()
+        void OpenSettings()
         {
             if (_play.Active != null) return;
             if (_menus.IsAnyMenuOpen()) return;
@@ -91,9 +91,9 @@ namespace AirHockeySP
                 _play.CycleCamera();
         }
 
-        // ── Profil-aware key polling ─────────────────────────────────────────
+        // ── Controller key polling ───────────────────────────────────────────
 
-        private bool IsKeyProfilePressed(int keyCode)
+        private bool IsControllerKeyJustPressed(int keyCode)
         {
             // Disabled controls still report through IS_DISABLED_CONTROL_PRESSED, so both natives
             // are checked. A control suppressed elsewhere in the frame can then still be read.
@@ -112,14 +112,14 @@ namespace AirHockeySP
             return false;
         }
 
-        private bool IsKeyboard() =>
+        private bool IsUsingController() =>
             !Function.Call<bool>(Hash.IS_USING_KEYBOARD_AND_MOUSE, 2);
 
         // ── Création des tables au démarrage ─────────────────────────────────
 
         void CreateTables()
         {
-            // ✅ BLOCKER : peut attendre le streaming
+            // Peut attendre le streaming
             var tableModel = new Model(Config.TableModel);
             tableModel.Request();
             // This polls in 50 ms steps for at most about 2000 ms of counted waits. If the model
@@ -216,10 +216,10 @@ namespace AirHockeySP
             }
 
             // Manettes + settings
-            if (IsKeyProfilePressed(Config.CancelKeyController))          CancelInteraction();
-            if (IsKeyProfilePressed(Config.CameraChangeKeyController))    ChangeCamera();
-            if (IsKeyProfilePressed(Config.SettingsKeyController))        OpenSettingsFromKeyboard();
-            if (IsKeyProfilePressed(Config.PlayKeyController))            HandleInput();
+            if (IsControllerKeyJustPressed(Config.CancelKeyController))          CancelInteraction();
+            if (IsControllerKeyJustPressed(Config.CameraChangeKeyController))    ChangeCamera();
+            if (IsControllerKeyJustPressed(Config.SettingsKeyController))        OpenSettings();
+            if (IsControllerKeyJustPressed(Config.PlayKeyController))            HandleInput();
 
             UpdateNearestTable();
 
@@ -468,13 +468,13 @@ namespace AirHockeySP
         private static readonly ConditionalWeakTable<AirHockeyTable, TableSimulation> _simulations
             = new ConditionalWeakTable<AirHockeyTable, TableSimulation>();
 
-        public static TableSimulation Sim_get(this AirHockeyTable t)
+        public static TableSimulation GetSim(this AirHockeyTable t)
         {
             TableSimulation s;
             return _simulations.TryGetValue(t, out s) ? s : null;
         }
 
-        public static void Sim_set(this AirHockeyTable t, TableSimulation s)
+        public static void SetSim(this AirHockeyTable t, TableSimulation s)
         {
             // Remove comes first because Add throws if the key already exists. Passing null only
             // detaches the simulation.
