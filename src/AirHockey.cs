@@ -109,15 +109,15 @@ namespace AirHockeySP
             var dir = GetDirection();
             var sideDir = GetSideDirection();
             var coords = GetCoords();
-            var topLeft_x = dir.X;
+            var topLeft = dir.X;
             // The matrix columns are the forward and side vectors, so table X runs along forward
             // and table Y along side.
-            var topLeft_y = sideDir.X;
-            var bottomLeft_x = dir.Y;
-            var bottomLeft_y = sideDir.Y;
+            var topRight = sideDir.X;
+            var bottomLeft = dir.Y;
+            var bottomRight = sideDir.Y;
 
             // Affine transform matrix (inverse for world to local)
-            var determinant = topLeft_x * bottomLeft_y - topLeft_y * bottomLeft_x;
+            var determinant = topLeft * bottomRight - topRight * bottomLeft;
             // A near-zero determinant is replaced by 0.0001 to avoid division by zero, at the cost
             // of a huge inverse.
             if (Math.Abs(determinant) < 0.0001f) // Singular handling
@@ -126,18 +126,18 @@ namespace AirHockeySP
             var invDet = 1.0f / determinant;
             
             // Inverse matrix for coord transformation (world to table)
-            playToWorldMatrix = new float[,]
+            worldToTableMatrix = new float[,]
             {
-                { bottomLeft_y * invDet, -topLeft_y * invDet, -(bottomLeft_y * invDet * coords.X + (-topLeft_y * invDet) * coords.Y) },
-                { -bottomLeft_x * invDet, topLeft_x * invDet, -(-bottomLeft_x * invDet * coords.X + topLeft_x * invDet * coords.Y) },
+                { bottomRight * invDet, -topRight * invDet, -(bottomRight * invDet * coords.X + (-topRight * invDet) * coords.Y) },
+                { -bottomLeft * invDet, topLeft * invDet, -(-bottomLeft * invDet * coords.X + topLeft * invDet * coords.Y) },
                 { 0.0f, 0.0f, 1.0f }
             };
 
             // Original matrix for table to world (coord conversion)
             tableToWorldMatrix = new float[,]
             {
-                { topLeft_x, topLeft_y, coords.X },
-                { bottomLeft_x, bottomLeft_y, coords.Y },
+                { topLeft, topRight, coords.X },
+                { bottomLeft, bottomRight, coords.Y },
                 { 0.0f, 0.0f, 1.0f }
             };
             
@@ -156,8 +156,8 @@ namespace AirHockeySP
             // Built lazily on first use, so callers need not initialise first.
             if (!transformsInitialized) InitializeTransforms();
             
-            var tableX = playToWorldMatrix[0,0] * worldPos.X + playToWorldMatrix[0,1] * worldPos.Y + playToWorldMatrix[0,2];
-            var tableY = playToWorldMatrix[1,0] * worldPos.X + playToWorldMatrix[1,1] * worldPos.Y + playToWorldMatrix[1,2];
+            var tableX = worldToTableMatrix[0,0] * worldPos.X + worldToTableMatrix[0,1] * worldPos.Y + worldToTableMatrix[0,2];
+            var tableY = worldToTableMatrix[1,0] * worldPos.X + worldToTableMatrix[1,1] * worldPos.Y + worldToTableMatrix[1,2];
             return new Vector2(tableX, tableY);
         }
 
@@ -253,7 +253,7 @@ namespace AirHockeySP
         public int Timeout;
 
         // Transformation matrices
-        private float[,] playToWorldMatrix;
+        private float[,] worldToTableMatrix;
         private float[,] tableToWorldMatrix;
         private bool transformsInitialized = false;
         
