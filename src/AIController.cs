@@ -155,7 +155,7 @@ namespace AirHockeySP
 
             // Base top speed scales with skill. For example, Amateur gets 6 × 0.55 = 3.3 units per
             // second.
-            float moveSpeed = 6f * profile.Skill;
+            float moveSpeed = Config.StrikerMaxSpeed * profile.Skill;
 
             // The striker's allowed box is limited to its own half and kept back from the centre
             // line by about 0.5 units.
@@ -175,8 +175,8 @@ namespace AirHockeySP
             float maxY = 0.52500004f;
 
             float restX = aiTeam == StringTable.GetString98()
-                ? AirHockeyTable.PlayMinX + 0.08f + 0.05f
-                : AirHockeyTable.PlayMaxX - 0.08f - 0.05f;
+                ? AirHockeyTable.PlayMinX + Config.StrikerRadius + 0.05f
+                : AirHockeyTable.PlayMaxX - Config.StrikerRadius - 0.05f;
 
             float attackGoalX = aiTeam == StringTable.GetString98()
                 ? AirHockeyTable.PlayMaxX
@@ -433,8 +433,8 @@ namespace AirHockeySP
         {
             estimatedTime = 0f;
 
-            float topLimit = AirHockeyTable.PlayMinY + 0.06f;
-            float bottomLimit = AirHockeyTable.PlayMaxY - 0.06f;
+            float topLimit = AirHockeyTable.PlayMinY + Config.PuckRadius;
+            float bottomLimit = AirHockeyTable.PlayMaxY - Config.PuckRadius;
 
             Vector2 pos = puckPos;
             Vector2 vel = puckVel;
@@ -480,7 +480,7 @@ namespace AirHockeySP
                 }
 
                 pos = pos + vel * distToWall;
-                vel = new Vector2(vel.X, -vel.Y) * 0.7f;
+                vel = new Vector2(vel.X, -vel.Y) * Config.PuckWallVelocityDamping;
                 estimatedTime += distToWall;
 
                 // After a bounce, the position is snapped onto the rail to stop float drift from

@@ -309,10 +309,10 @@ namespace AirHockeySP
             Function.Call(Hash.REQUEST_ANIM_DICT, StringTable.GetString93());
             ResetPuck(true);
 
-            // Strikers start 1.0 m either side of centre, matching StrikerInitialOffset.
-            Table.RedStrikerState.Position = new Vector2(-1.0f, 0.0f);
+            // Strikers start StrikerInitialOffset (1.0 m) either side of centre.
+            Table.RedStrikerState.Position = new Vector2(-Config.StrikerInitialOffset, 0.0f);
             Table.RedStrikerState.Velocity = Vector2.Zero;
-            Table.BlueStrikerState.Position = new Vector2(1.0f, 0.0f);
+            Table.BlueStrikerState.Position = new Vector2(Config.StrikerInitialOffset, 0.0f);
             Table.BlueStrikerState.Velocity = Vector2.Zero;
 
             // State is set before props are made so each spawns at its table position.
@@ -385,9 +385,9 @@ namespace AirHockeySP
             // same launch.
             var rnd = new Random();
             // Angle between 15 and 30 degrees
-            float angle = (float)(rnd.NextDouble() * 15 + 15);
+            float angle = (float)(rnd.NextDouble() * (Config.PuckInitialMaxAngle - Config.PuckInitialMinAngle) + Config.PuckInitialMinAngle);
             // Speed between 1.0 and 1.5
-            float speed = (float)(rnd.NextDouble() * 0.5 + 1.0);
+            float speed = (float)(rnd.NextDouble() * (Config.PuckInitialMaxSpeed - Config.PuckInitialMinSpeed) + Config.PuckInitialMinSpeed);
             // Random sign on each axis, so either player may be served toward.
             int dirX = rnd.Next(2) == 0 ? -1 : 1;
             int dirY = rnd.Next(2) == 0 ? -1 : 1;
@@ -417,18 +417,17 @@ namespace AirHockeySP
             var minX = AirHockeyTable.PlayMinX;
             var maxX = AirHockeyTable.PlayMaxX;
             var margin = Config.PuckRadius; // 0.06m
-            // Half of GoalWidth written out: 0.38 / 2 = 0.19.
-            var goalHalfWidth = 0.19f; // Using 0.38/2 directly for goal mouth width
+            var goalHalfWidth = Config.GoalWidth / 2f;
 
             // If puck has scored, clamp it inside the posts to prevent the inner lip from pushing it out
             if (puck.GoalScored)
             {
                 // Holds the puck in the goal pocket: minX + 0.06 - 0.12 + 0.005 = -1.32, just past
                 // the playfield edge.
-                var limitMinX = minX + margin - 0.12f + 0.005f; // inside left post
+                var limitMinX = minX + margin - Config.GoalDepth + Config.GoalMouthInsetX; // inside left post
                 if (puck.Position.X < limitMinX) puck.Position = new Vector2(limitMinX, puck.Position.Y);
 
-                var limitMaxX = maxX - margin + 0.12f - 0.005f; // inside right post
+                var limitMaxX = maxX - margin + Config.GoalDepth - Config.GoalMouthInsetX; // inside right post
                 if (puck.Position.X > limitMaxX) puck.Position = new Vector2(limitMaxX, puck.Position.Y);
 
                 // Bounce inside caps (facing the bottom/top posts) so the puck doesn't hit the caps
@@ -436,12 +435,12 @@ namespace AirHockeySP
                 if (puck.Position.Y > postInnerCap)
                 {
                     puck.Position = new Vector2(puck.Position.X, postInnerCap);
-                    puck.Velocity = new Vector2(puck.Velocity.X, -puck.Velocity.Y) * 0.7f;
+                    puck.Velocity = new Vector2(puck.Velocity.X, -puck.Velocity.Y) * Config.PuckWallVelocityDamping;
                 }
                 if (puck.Position.Y < -postInnerCap)
                 {
                     puck.Position = new Vector2(puck.Position.X, -postInnerCap);
-                    puck.Velocity = new Vector2(puck.Velocity.X, -puck.Velocity.Y) * 0.7f;
+                    puck.Velocity = new Vector2(puck.Velocity.X, -puck.Velocity.Y) * Config.PuckWallVelocityDamping;
                 }
             }
             else
@@ -467,7 +466,7 @@ namespace AirHockeySP
                         puck.Position = new Vector2(minX + margin, puck.Position.Y);
                         // Abs forces the velocity away from the wall, so a puck still past it
                         // cannot be pushed further in.
-                        puck.Velocity = new Vector2(Math.Abs(puck.Velocity.X), puck.Velocity.Y) * 0.7f;
+                        puck.Velocity = new Vector2(Math.Abs(puck.Velocity.X), puck.Velocity.Y) * Config.PuckWallVelocityDamping;
                         PlaySfx(StringTable.GetString97());
                     }
                 }
@@ -482,7 +481,7 @@ namespace AirHockeySP
                     else
                     {
                         puck.Position = new Vector2(maxX - margin, puck.Position.Y);
-                        puck.Velocity = new Vector2(-Math.Abs(puck.Velocity.X), puck.Velocity.Y) * 0.7f;
+                        puck.Velocity = new Vector2(-Math.Abs(puck.Velocity.X), puck.Velocity.Y) * Config.PuckWallVelocityDamping;
                         PlaySfx(StringTable.GetString97());
                     }
                 }
@@ -491,14 +490,14 @@ namespace AirHockeySP
                 if (puck.Position.Y < minY + margin) // bottom wall, not goals
                 {
                     puck.Position = new Vector2(puck.Position.X, minY + margin);
-                    puck.Velocity = new Vector2(puck.Velocity.X, Math.Abs(puck.Velocity.Y)) * 0.7f;
+                    puck.Velocity = new Vector2(puck.Velocity.X, Math.Abs(puck.Velocity.Y)) * Config.PuckWallVelocityDamping;
                     PlaySfx(StringTable.GetString97());
                 }
 
                 if (puck.Position.Y > maxY - margin) // top wall, not goals
                 {
                     puck.Position = new Vector2(puck.Position.X, maxY - margin);
-                    puck.Velocity = new Vector2(puck.Velocity.X, -Math.Abs(puck.Velocity.Y)) * 0.7f;
+                    puck.Velocity = new Vector2(puck.Velocity.X, -Math.Abs(puck.Velocity.Y)) * Config.PuckWallVelocityDamping;
                     PlaySfx(StringTable.GetString97());
                 }
             }

@@ -83,13 +83,13 @@ namespace AirHockeySP
             List<string> options = new List<string>();
             // The count is rounded rather than truncated, because 2.9 / 0.1 is not exact in
             // floating point and truncating would drop the last step.
-            int count = (int)Math.Round((3.0 - 0.1) / 0.1);
+            int count = (int)Math.Round((Config.MaxSensitivity - Config.MinSensitivity) / Config.SensitivityStep);
             int currentIndex = 0;
             float currentDifference = float.MaxValue;
 
             for (int i = 0; i <= count; i++)
             {
-                float value = 0.1f + (i * 0.1f);
+                float value = Config.MinSensitivity + (i * Config.SensitivityStep);
                 options.Add(value.ToString(StringTable.GetString122(), CultureInfo.InvariantCulture) + StringTable.GetString123());
                 float difference = Math.Abs(value - currentValue);
                 if (difference < currentDifference)
@@ -109,7 +109,7 @@ namespace AirHockeySP
         /// </summary>
         private float GetSensitivityFromIndex(int index)
         {
-            return (float)Math.Round(0.1f + index * 0.1f, 2);
+            return (float)Math.Round(Config.MinSensitivity + index * Config.SensitivityStep, 2);
         }
 
         private void CreateStartMenu()

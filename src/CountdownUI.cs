@@ -30,7 +30,7 @@ namespace AirHockeySP
                 return true;
             // Three 1000 ms numbers plus the 1000 ms fight text add up to 4000 ms. GetMarker uses
             // the same limits.
-            return (Game.GameTime - table.CountdownStartTime) >= 4000;
+            return (Game.GameTime - table.CountdownStartTime) >= Config.CountdownDurationMs;
         }
 
         private static int GetMarker(AirHockeyTable table)

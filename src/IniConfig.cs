@@ -156,13 +156,13 @@ namespace AirHockeySP
                 // 3.0 and 0 becomes 0.1.
                 Config.MouseSensitivity = Utils.Clamp(
                     GetFloat(s, "MouseSensitivity", Config.MouseSensitivity),
-                    0.1f,
-                    3.0f);
+                    Config.MinSensitivity,
+                    Config.MaxSensitivity);
 
                 Config.ControllerSensitivity = Utils.Clamp(
                     GetFloat(s, "ControllerSensitivity", Config.ControllerSensitivity),
-                    0.1f,
-                    3.0f);
+                    Config.MinSensitivity,
+                    Config.MaxSensitivity);
             }
 
             if (ini.TryGetValue("Game", out s))
@@ -305,7 +305,7 @@ namespace AirHockeySP
             sb.AppendLine();
 
             sb.AppendLine("[Sensitivity]");
-            sb.AppendLine("; Base sensitivity multiplier. Range=" + (0.1f).ToString("F2", CultureInfo.InvariantCulture) + " to " + (3.0f).ToString("F2", CultureInfo.InvariantCulture) + ". Default=1.0");
+            sb.AppendLine("; Base sensitivity multiplier. Range=" + Config.MinSensitivity.ToString("F2", CultureInfo.InvariantCulture) + " to " + Config.MaxSensitivity.ToString("F2", CultureInfo.InvariantCulture) + ". Default=1.0");
             sb.AppendLine("MouseSensitivity=" + Config.MouseSensitivity.ToString("F2", CultureInfo.InvariantCulture));
             sb.AppendLine("ControllerSensitivity=" + Config.ControllerSensitivity.ToString("F2", CultureInfo.InvariantCulture));
             sb.AppendLine();

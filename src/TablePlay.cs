@@ -165,7 +165,7 @@ namespace AirHockeySP
 
             // The camera starts at the gameplay camera pose and is then moved by ApplyCameraPreset
             // before it is made the rendering camera.
-            Cam = World.CreateCamera(GameplayCamera.Position, GameplayCamera.Rotation, 40f);
+            Cam = World.CreateCamera(GameplayCamera.Position, GameplayCamera.Rotation, Config.CamFov);
             ApplyCameraPreset();
             World.RenderingCamera = Cam;
             Function.Call(Hash.DISPLAY_RADAR, false);
@@ -187,9 +187,9 @@ namespace AirHockeySP
             table.GameState = StringTable.GetString118();
             table.CountdownActive = true;
             table.CountdownStartTime = Game.GameTime;
-            // The time limit starts after the 4000 ms countdown, so the match lasts a full
+            // The time limit starts after the countdown, so the match lasts a full
             // TimeLimitSeconds of play.
-            table.Timeout = Game.GameTime + 4000 + (Config.TimeLimitSeconds * 1000);
+            table.Timeout = Game.GameTime + Config.CountdownDurationMs + (Config.TimeLimitSeconds * 1000);
             table.RedScore = 0;
             table.BlueScore = 0;
             table.PuckState.Timer = Game.GameTime;
@@ -257,16 +257,16 @@ namespace AirHockeySP
             {
                 // Red keeps to the first 0.88 m of the play area from PlayMinX and Blue to the
                 // last 0.88 m. A 0.08 m margin on every edge keeps the striker inside the walls.
-                boundXMin = AirHockeyTable.PlayMinX + 0.08f;
-                boundXMax = AirHockeyTable.PlayMinX + 0.88f - 0.08f;
+                boundXMin = AirHockeyTable.PlayMinX + Config.StrikerRadius;
+                boundXMax = AirHockeyTable.PlayMinX + Config.StrikerMaxMove - Config.StrikerRadius;
             }
             else
             {
-                boundXMin = AirHockeyTable.PlayMaxX - 0.88f + 0.08f;
-                boundXMax = AirHockeyTable.PlayMaxX - 0.08f;
+                boundXMin = AirHockeyTable.PlayMaxX - Config.StrikerMaxMove + Config.StrikerRadius;
+                boundXMax = AirHockeyTable.PlayMaxX - Config.StrikerRadius;
             }
-            float boundYMin = AirHockeyTable.PlayMinY + 0.08f;
-            float boundYMax = AirHockeyTable.PlayMaxY - 0.08f;
+            float boundYMin = AirHockeyTable.PlayMinY + Config.StrikerRadius;
+            float boundYMax = AirHockeyTable.PlayMaxY - Config.StrikerRadius;
 
             Vector2 target;
             if (UsingControllerLook())
@@ -333,7 +333,7 @@ namespace AirHockeySP
             if (length > 1f)
                 direction /= length;
 
-            float strikeSpeed = 6f * Config.ControllerSensitivity;
+            float strikeSpeed = Config.StrikerMaxSpeed * Config.ControllerSensitivity;
             Vector2 delta = direction * strikeSpeed * dt;
             return new Vector2(
                 Utils.Clamp(current.X + delta.X, boundXMin, boundXMax),
@@ -356,20 +356,19 @@ namespace AirHockeySP
             RaycastResult raycast = World.Raycast(camPos, rayEnd, IntersectFlags.Everything, Game.Player.Character);
             Vector3 hitPos = raycast.DidHit ? raycast.HitPosition : rayEnd;
 
-            Vector2 positionByMouse = table.GetTableCoordsFromWorld(hitPos) - current;
-            float distToTarget = Utils.Length(positionByMouse);
-            Vector2 mouseNormal = (distToTarget > 0.001f) ? new Vector2(positionByMouse.X / distToTarget, positionByMouse.Y / distToTarget) : Vector2.Zero;
+            Vector2 toHit = table.GetTableCoordsFromWorld(hitPos) - current;
+            float distToTarget = Utils.Length(toHit);
+            Vector2 mouseNormal = (distToTarget > 0.001f) ? new Vector2(toHit.X / distToTarget, toHit.Y / distToTarget) : Vector2.Zero;
             if (distToTarget <= 0.001f)
                 distToTarget = 0f;
 
             float sensePower = Config.MouseSensitivity;
-            float strikeSpeed = 6f;
             // The step is proportional to the distance (9 per second times sensitivity), capped at
             // 6 times sensitivity per second, and never overshoots the remaining distance. For
             // example, 0.1 m away at dt 0.016 and sensitivity 1 gives a step of about 0.0144 m.
-            float huSpeed = Math.Min(Math.Min(distToTarget * 9f * sensePower, strikeSpeed * sensePower) * dt, distToTarget);
+            float step = Math.Min(Math.Min(distToTarget * Config.StrikerSpeedMultiplier * sensePower, Config.StrikerMaxSpeed * sensePower) * dt, distToTarget);
 
-            Vector2 delta = mouseNormal * huSpeed;
+            Vector2 delta = mouseNormal * step;
             return new Vector2(
                 Utils.Clamp(current.X + delta.X, boundXMin, boundXMax),
                 Utils.Clamp(current.Y + delta.Y, boundYMin, boundYMax)
