@@ -163,16 +163,16 @@ namespace AirHockeySP
             float maxX;
             if (aiTeam == StringTable.GetString98())
             {
-                minX = -1.2249999f;
-                maxX = -0.50499994f;
+                minX = -Config.TableLength / 2f + Config.StrikerRadius;
+                maxX = -Config.TableLength / 2f + Config.StrikerMaxMove - Config.StrikerRadius;
             }
             else
             {
-                minX = 0.50499994f;
-                maxX = 1.2249999f;
+                minX = Config.TableLength / 2f - Config.StrikerMaxMove + Config.StrikerRadius;
+                maxX = Config.TableLength / 2f - Config.StrikerRadius;
             }
-            float minY = -0.52500004f;
-            float maxY = 0.52500004f;
+            float minY = -(Config.TableWidth / 2f - Config.StrikerRadius);
+            float maxY = Config.TableWidth / 2f - Config.StrikerRadius;
 
             float restX = aiTeam == StringTable.GetString98()
                 ? AirHockeyTable.PlayMinX + Config.StrikerRadius + 0.05f
@@ -221,8 +221,8 @@ namespace AirHockeySP
                 predicted.X,
                 Utils.Clamp(
                     predicted.Y,
-                    -0.605f,
-                    0.605f));
+                    -Config.TableWidth / 2f,
+                    Config.TableWidth / 2f));
 
             brain.StateTime += dt;
             brain.CooldownTimer = Math.Max(0f, brain.CooldownTimer - dt);
@@ -294,7 +294,7 @@ namespace AirHockeySP
                 if (brain.Feinting)
                 {
                     chargeY = (puckPos.Y >= 0f ? -1f : 1f)
-                        * 0.26999998f;
+                        * (Config.GoalWidth / 2f + Config.StrikerRadius);
                 }
 
                 Vector2 goalTarget = new Vector2(
