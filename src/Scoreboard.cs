@@ -15,21 +15,21 @@ namespace AirHockeySP
         private const string TextureDict = "airhockeyv";
 
         // Table-coordinate offsets (metres from table centre)
-        private const float RedX = -0.0075f;
-        private const float BlueX = -0.0225f;
+        private const float RedScoreY = -0.0075f;
+        private const float BlueScoreY = -0.0225f;
         private const float ScoreDelta = 0.118f;
-        private const float ScoreSwap1 = -0.026f;
-        private const float ScoreSwap2 = -0.03f;
+        private const float RedRowX = -0.026f;
+        private const float BlueRowX = -0.03f;
         private const float ScoreZ = 0.605f;
         private const float ScoreScale = 0.06f;
-        private const float ClockScale = 0.04f;
-        private const float ClockY1 = -0.0175f;
-        private const float ClockY2 = -0.033f;
-        private const float ClockZPlus = 0.625f;
-        private const float ClockScale2 = 0.028f;
-        private const float ClockDelta1 = 0.019f;
-        private const float ClockDelta2 = 0.007f;
-        private const float ClockDelta3 = 0.013f;
+        private const float DigitSpacing = 0.04f;
+        private const float RedClockY = -0.0175f;
+        private const float BlueClockY = -0.033f;
+        private const float ClockZ = 0.625f;
+        private const float ClockScale = 0.028f;
+        private const float SecondsTensOffset = 0.019f;
+        private const float SecondsOffset = 0.007f;
+        private const float SeparatorOffset = 0.013f;
 
         private static bool _textureRequested;
 
@@ -99,45 +99,44 @@ namespace AirHockeySP
 
             // Only the last two digits are shown, so a score of 123 reads as 23. Abs keeps the
             // modulo non-negative for any negative value.
-            int first1 = Math.Abs(firstScore / 10) % 10;
-            int first0 = Math.Abs(firstScore) % 10;
-            int second1 = Math.Abs(secondScore / 10) % 10;
-            int second0 = Math.Abs(secondScore) % 10;
+            int firstTens = Math.Abs(firstScore / 10) % 10;
+            int firstOnes = Math.Abs(firstScore) % 10;
+            int secondTens = Math.Abs(secondScore / 10) % 10;
+            int secondOnes = Math.Abs(secondScore) % 10;
 
             // The 180 degree pitch turns the marker face up. The extra 180 degree yaw on the Blue
             // side keeps the digits upright for a viewer at that end.
             Vector3 rot = new Vector3(180f, -table.GetRotation().Z + ((xSide == -1) ? 180f : 0f), 0f);
 
-            float tableX = (xSide == 1) ? RedX : BlueX;
-            float x1 = (xSide == 1) ? ScoreSwap1 : ScoreSwap2;
-            float x2 = ScoreDelta;
+            float scoreY = (xSide == 1) ? RedScoreY : BlueScoreY;
+            float rowX = (xSide == 1) ? RedRowX : BlueRowX;
 
-            // Tens and units of each score are spaced ClockScale apart along the table Y axis,
+            // Tens and units of each score are spaced DigitSpacing apart along the table Y axis,
             // then raised ScoreZ above the table origin onto the surface.
-            Vector3 pos1 = table.GetWorldCoordsFromTable(new Vector2(xSide * x1, xSide * (tableX - x2 + ScoreScale - ClockScale))) + new Vector3(0, 0, ScoreZ);
-            DrawScoreTextInternal(first1.ToString(), pos1, rot, ScoreScale);
+            Vector3 pos1 = table.GetWorldCoordsFromTable(new Vector2(xSide * rowX, xSide * (scoreY - ScoreDelta + ScoreScale - DigitSpacing))) + new Vector3(0, 0, ScoreZ);
+            DrawScoreTextInternal(firstTens.ToString(), pos1, rot, ScoreScale);
 
-            Vector3 pos2 = table.GetWorldCoordsFromTable(new Vector2(xSide * x1, xSide * (tableX - x2 + ScoreScale))) + new Vector3(0, 0, ScoreZ);
-            DrawScoreTextInternal(first0.ToString(), pos2, rot, ScoreScale);
+            Vector3 pos2 = table.GetWorldCoordsFromTable(new Vector2(xSide * rowX, xSide * (scoreY - ScoreDelta + ScoreScale))) + new Vector3(0, 0, ScoreZ);
+            DrawScoreTextInternal(firstOnes.ToString(), pos2, rot, ScoreScale);
 
-            Vector3 pos3 = table.GetWorldCoordsFromTable(new Vector2(xSide * x1, xSide * (tableX + x2 - ClockScale))) + new Vector3(0, 0, ScoreZ);
-            DrawScoreTextInternal(second1.ToString(), pos3, rot, ScoreScale);
+            Vector3 pos3 = table.GetWorldCoordsFromTable(new Vector2(xSide * rowX, xSide * (scoreY + ScoreDelta - DigitSpacing))) + new Vector3(0, 0, ScoreZ);
+            DrawScoreTextInternal(secondTens.ToString(), pos3, rot, ScoreScale);
 
-            Vector3 pos4 = table.GetWorldCoordsFromTable(new Vector2(xSide * x1, xSide * (tableX + x2))) + new Vector3(0, 0, ScoreZ);
-            DrawScoreTextInternal(second0.ToString(), pos4, rot, ScoreScale);
+            Vector3 pos4 = table.GetWorldCoordsFromTable(new Vector2(xSide * rowX, xSide * (scoreY + ScoreDelta))) + new Vector3(0, 0, ScoreZ);
+            DrawScoreTextInternal(secondOnes.ToString(), pos4, rot, ScoreScale);
 
-            float y1 = (xSide == 1) ? ClockY1 : ClockY2;
-            Vector3 t1 = table.GetWorldCoordsFromTable(new Vector2(xSide * x1, xSide * y1)) + new Vector3(0, 0, ClockZPlus);
+            float clockY = (xSide == 1) ? RedClockY : BlueClockY;
+            Vector3 t1 = table.GetWorldCoordsFromTable(new Vector2(xSide * rowX, xSide * clockY)) + new Vector3(0, 0, ClockZ);
             // Only one minute digit is drawn, so 10 minutes or more wrap, and 12:30 shows as 2:30.
-            DrawScoreTextInternal((mins % 10).ToString(), t1, rot, ClockScale2);
-            Vector3 t2 = table.GetWorldCoordsFromTable(new Vector2(xSide * x1, xSide * (y1 + ClockDelta3))) + new Vector3(0, 0, ClockZPlus);
+            DrawScoreTextInternal((mins % 10).ToString(), t1, rot, ClockScale);
+            Vector3 t2 = table.GetWorldCoordsFromTable(new Vector2(xSide * rowX, xSide * (clockY + SeparatorOffset))) + new Vector3(0, 0, ClockZ);
             // The separator between minutes and seconds is a glyph from the texture dictionary,
             // drawn at the same height and scale as the digits.
-            DrawScoreTextInternal(StringTable.GetString110(), t2, rot, ClockScale2);
-            Vector3 t3 = table.GetWorldCoordsFromTable(new Vector2(xSide * x1, xSide * (y1 + ClockDelta2 + ClockDelta1))) + new Vector3(0, 0, ClockZPlus);
-            DrawScoreTextInternal(secTens.ToString(), t3, rot, ClockScale2);
-            Vector3 t4 = table.GetWorldCoordsFromTable(new Vector2(xSide * x1, xSide * (y1 + ClockDelta2 + 0.038f))) + new Vector3(0, 0, ClockZPlus);
-            DrawScoreTextInternal(secOnes.ToString(), t4, rot, ClockScale2);
+            DrawScoreTextInternal(StringTable.GetString110(), t2, rot, ClockScale);
+            Vector3 t3 = table.GetWorldCoordsFromTable(new Vector2(xSide * rowX, xSide * (clockY + SecondsOffset + SecondsTensOffset))) + new Vector3(0, 0, ClockZ);
+            DrawScoreTextInternal(secTens.ToString(), t3, rot, ClockScale);
+            Vector3 t4 = table.GetWorldCoordsFromTable(new Vector2(xSide * rowX, xSide * (clockY + SecondsOffset + 0.038f))) + new Vector3(0, 0, ClockZ);
+            DrawScoreTextInternal(secOnes.ToString(), t4, rot, ClockScale);
         }
 
         /// <summary>
