@@ -274,7 +274,7 @@ namespace AirHockeySP
 
     #region TableSimulation
     /// <summary>
-    /// Lua-authoritative-style native-prop motion simulation for one air hockey table.
+    /// Native-prop motion simulation for one air hockey table.
     /// Native props are used purely for rendering; position, velocity, goal state, and resets are stored in AirHockeyTable.
     /// </summary>
     public class TableSimulation

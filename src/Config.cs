@@ -25,7 +25,7 @@ namespace AirHockeySP
         public const float MaxSensitivity = 3.0f;
         public const float SensitivityStep = 0.1f;
 
-        // Playfield clamping constants (updated to table dims)
+        // Playfield clamping constants
         public const float PlayfieldInsetX = 0.040f;
         /// <summary>
         /// The insets shrink the table outline to the collision area: X loses 0.04 at each end, Y
